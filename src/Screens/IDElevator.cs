@@ -7,7 +7,6 @@ using FlatRedBall.Math.Geometry;
 using FlatRedBall.Performance.Measurement;
 using FlatRedBall.Screens;
 using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
-using InnerDemons.Entities;
 using FlatRedBall.Utilities;
 using FlatRedBall.Audio;
 

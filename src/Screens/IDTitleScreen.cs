@@ -5,7 +5,6 @@ using FlatRedBall.Input;
 using FlatRedBall.Performance.Measurement;
 using FlatRedBall.Screens;
 using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
-using InnerDemons.Entities;
 using FlatRedBall.Utilities;
 
 namespace InnerDemons.Screens
