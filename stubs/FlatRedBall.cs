@@ -246,10 +246,13 @@ namespace FlatRedBall
         }
 
         /// <summary>
-        /// Attaches the shape where it is, so it follows the sprite.
+        /// Attaches the shape to the sprite where the sprite is, so it follows the sprite.
         /// </summary>
         public void SetCollision(AxisAlignedRectangle shape)
         {
+            shape.X = X;
+            shape.Y = Y;
+            shape.Z = Z;
             shape.AttachTo(this, true);
         }
 

@@ -19,7 +19,8 @@ namespace FlatRedBall.Math
 namespace FlatRedBall.Math.Geometry
 {
     /// <summary>
-    /// X and Y are the centre, ScaleX and ScaleY the half sizes.
+    /// X and Y are the centre, ScaleX and ScaleY the half sizes. A collision first brings each
+    /// attached shape to where its parent is now, so it tests this frame's positions.
     /// </summary>
     public class AxisAlignedRectangle : PositionedObject
     {
@@ -30,6 +31,8 @@ namespace FlatRedBall.Math.Geometry
 
         public bool CollideAgainst(AxisAlignedRectangle other)
         {
+            UpdateDependencies();
+            other.UpdateDependencies();
             return System.Math.Abs(X - other.X) < ScaleX + other.ScaleX &&
                 System.Math.Abs(Y - other.Y) < ScaleY + other.ScaleY;
         }
@@ -83,6 +86,8 @@ namespace FlatRedBall.Math.Geometry
         {
             pushX = 0;
             pushY = 0;
+            UpdateDependencies();
+            polygon.UpdateDependencies();
             List<float[]> points = polygon.AbsolutePoints();
             List<float[]> axes = new List<float[]> { new float[] { 1, 0 }, new float[] { 0, 1 } };
             for (int i = 0; i < points.Count; i++)
