@@ -1208,6 +1208,7 @@ namespace InnerDemons.Screens
 			{
 				if (item.Instructions.Count == 0)
 				{
+					UpdateChomperMovement(item);
 				}
 			}
 		}
@@ -1232,6 +1233,7 @@ namespace InnerDemons.Screens
 			{
 				if (item.Instructions.Count == 0)
 				{
+					UpdateFlameMovement(item);
 				}
 			}
 		}

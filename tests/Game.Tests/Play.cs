@@ -1,23 +1,28 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
+using System.Reflection;
+using InnerDemons.Screens;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace InnerDemons.Tests
 {
     /// <summary>
-    /// A key script: one line a frame, naming the keys held in it.
+    /// A key script: one line a frame, naming the keys held in it, with checks that run between
+    /// frames.
     /// </summary>
     class Script
     {
-        private readonly StringBuilder mLines = new StringBuilder();
+        private readonly List<string> mLines = new List<string>();
+        private readonly Dictionary<int, List<Action>> mChecks = new Dictionary<int, List<Action>>();
+
+        public int Count { get { return mLines.Count; } }
 
         public Script Hold(string keys, int frames)
         {
             for (int i = 0; i < frames; i++)
-                mLines.Append(keys).Append('\n');
+                mLines.Add(keys);
             return this;
         }
 
@@ -35,6 +40,25 @@ namespace InnerDemons.Tests
         }
 
         /// <summary>
+        /// Runs the check once every frame so far has been played.
+        /// </summary>
+        public Script Then(Action check)
+        {
+            if (!mChecks.ContainsKey(mLines.Count))
+                mChecks[mLines.Count] = new List<Action>();
+            mChecks[mLines.Count].Add(check);
+            return this;
+        }
+
+        /// <summary>
+        /// Running right: Up, then V two frames later, then on for the given frames.
+        /// </summary>
+        public Script DoubleJump(int thenRun)
+        {
+            return Hold("Right Up", 1).Hold("Right", 1).Hold("Right V", 1).Hold("Right", thenRun);
+        }
+
+        /// <summary>
         /// From the start through the splash, the title and the controls into the Abyss.
         /// </summary>
         public static Script ToAbyss()
@@ -47,13 +71,74 @@ namespace InnerDemons.Tests
         /// </summary>
         public static Script ToElevator()
         {
-            return ToAbyss().Hold("Right", 10).Wait(2).Press("E").Wait(45).Press("Enter").Wait(4)
+            return ToAbyss().Hold("Right", 10).Wait(2).Hold("E", 1).Wait(45).Press("Enter").Wait(4)
                 .Hold("Left", 30).Press("E");
         }
 
-        public override string ToString()
+        /// <summary>
+        /// From the elevator's first button, three to the right and Enter: the fire level.
+        /// </summary>
+        public static Script ToFireLevel()
         {
-            return mLines.ToString();
+            return ToElevator().Press("Right").Press("Right").Press("Right").Press("Enter");
+        }
+
+        /// <summary>
+        /// Through the fire level from its start: over the burning floor and the first two
+        /// enemies, over the three vats, down the ramp, over the last two enemies.
+        /// </summary>
+        public static Script AcrossTheFireLevel()
+        {
+            return ToFireLevel().Hold("Right", 168).DoubleJump(45).DoubleJump(45).DoubleJump(67)
+                .Hold("Right Up", 1).Hold("Right", 31).Hold("Right Up", 1).Hold("Right", 31).Hold("Right Up", 1)
+                .Hold("Right", 178).DoubleJump(0).Hold("Right", 75).DoubleJump(0);
+        }
+
+        /// <summary>
+        /// Across the fire level to the boss door and through it.
+        /// </summary>
+        public static Script ToBoss()
+        {
+            return AcrossTheFireLevel().Hold("Right", 160).Press("E");
+        }
+
+        internal TextReader Reader()
+        {
+            return new ScriptReader(this);
+        }
+
+        private class ScriptReader : TextReader
+        {
+            private readonly Script mScript;
+
+            public ScriptReader(Script script)
+            {
+                mScript = script;
+            }
+
+            public int Read { get; private set; }
+
+            public override string ReadLine()
+            {
+                List<Action> checks;
+                if (mScript.mChecks.TryGetValue(Read, out checks))
+                {
+                    mScript.mChecks.Remove(Read);
+                    foreach (Action check in checks)
+                        check();
+                }
+                if (Read == mScript.mLines.Count)
+                    return null;
+                return mScript.mLines[Read++];
+            }
+        }
+
+        /// <summary>
+        /// How many lines the game read.
+        /// </summary>
+        internal static int LinesRead(TextReader reader)
+        {
+            return ((ScriptReader)reader).Read;
         }
     }
 
@@ -69,9 +154,10 @@ namespace InnerDemons.Tests
             TextReader oldIn = Console.In;
             TextWriter oldOut = Console.Out;
             StringWriter output = new StringWriter();
+            TextReader input = script.Reader();
             try
             {
-                Console.SetIn(new StringReader(script.ToString()));
+                Console.SetIn(input);
                 Console.SetOut(output);
                 typeof(Game1).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
             }
@@ -80,18 +166,18 @@ namespace InnerDemons.Tests
                 Console.SetIn(oldIn);
                 Console.SetOut(oldOut);
             }
+            LinesRead = Script.LinesRead(input);
             foreach (string line in output.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries))
             {
                 int space = line.IndexOf(' ');
                 mLines.Add(new KeyValuePair<int, string>(int.Parse(line.Substring(0, space)), line.Substring(space + 1)));
             }
-            Text = output.ToString();
         }
 
-        public string Text { get; private set; }
+        public int LinesRead { get; private set; }
 
         /// <summary>
-        /// The frame of the first line that is printed after the given frame, -1 if none.
+        /// The frame of the first such line printed after the given frame, -1 if none.
         /// </summary>
         public int Frame(string line, int after = 0)
         {
@@ -117,6 +203,15 @@ namespace InnerDemons.Tests
         public static string Scene(string name)
         {
             return "scene Content\\Screens\\" + name + ".scnx";
+        }
+
+        /// <summary>
+        /// A private field of the screen being shown.
+        /// </summary>
+        public static T OfScreen<T>(string field)
+        {
+            object screen = typeof(ScreenManager).GetField("mCurrentScreen", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return (T)screen.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
         }
     }
 }
