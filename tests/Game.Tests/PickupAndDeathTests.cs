@@ -41,11 +41,7 @@ namespace InnerDemons.Tests
         [Fact]
         public void HealthAtZeroKillsAndTheLastLifeLostLeadsToGameOver()
         {
-            Script script = Script.ToFireLevel();
-            for (int death = 0; death < 4; death++)
-                script.Hold("D1", 10).Wait(200);
-
-            Played played = new Played(script);
+            Played played = new Played(Script.ToGameOver());
 
             int before = played.Frame(Played.Scene("FireLevel"));
             Assert.Equal(4, played.Count("sound Static", before));

@@ -102,6 +102,35 @@ namespace InnerDemons.Tests
             return AcrossTheFireLevel().Hold("Right", 160).Press("E");
         }
 
+        /// <summary>
+        /// In the boss room: walk to just short of the boss and swing; he moves to the left ledge.
+        /// </summary>
+        public Script HitTheBossFromTheFloor()
+        {
+            return Wait(5).Hold("Right", 55).Wait(2).Press("Space").Wait(44);
+        }
+
+        /// <summary>
+        /// After the first hit: D9 empties the boss bar; a jump onto the left ledge, a turn to face
+        /// the boss and a swing kill him; then the fade to the Abyss.
+        /// </summary>
+        public Script KillTheBossOnTheLeftLedge()
+        {
+            return Hold("D9", 5).Press("Up").Wait(29).Press("Left").Press("Space").Wait(260);
+        }
+
+        /// <summary>
+        /// In the fire level, D1 empties the hero's health four times: three restarts, then game
+        /// over.
+        /// </summary>
+        public static Script ToGameOver()
+        {
+            Script script = ToFireLevel();
+            for (int death = 0; death < 4; death++)
+                script.Hold("D1", 10).Wait(200);
+            return script;
+        }
+
         internal TextReader Reader()
         {
             return new ScriptReader(this);
