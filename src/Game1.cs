@@ -42,6 +42,7 @@ namespace InnerDemons
             // FlatRedBall must be initialized before GameSettings, audio and the screens use its
             // managers.
             FlatRedBallServices.InitializeFlatRedBall(this, graphics);
+            GameSettings.EnableFullScreen(graphics);
             GameSettings.InitGameSettings();
 
             AudioManager.Initialize("Content\\IDAudio\\Win\\InnerDemonsSounds.xgs",

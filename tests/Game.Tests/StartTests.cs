@@ -1,3 +1,6 @@
+using System.Reflection;
+using FlatRedBall;
+using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace InnerDemons.Tests
@@ -12,6 +15,17 @@ namespace InnerDemons.Tests
             Assert.Equal(60, played.Frame(Played.Scene("IDTitleScreen")));
             Assert.Equal(71, played.Frame(Played.Scene("IDControls")));
             Assert.Equal(73, played.Frame(Played.Scene("IDAbyss")));
+        }
+
+        [Fact]
+        public void TheGameStartsFullScreen()
+        {
+            new Played(new Script().Wait(1));
+
+            GraphicsDeviceManager graphics = (GraphicsDeviceManager)typeof(Game1)
+                .GetField("graphics", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(FlatRedBallServices.Game);
+            Assert.Equal(1280, graphics.PreferredBackBufferWidth);
+            Assert.Equal(1080, graphics.PreferredBackBufferHeight);
         }
 
         [Fact]
