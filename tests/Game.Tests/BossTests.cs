@@ -1,3 +1,4 @@
+using FlatRedBall;
 using InnerDemons.Screens;
 using Xunit;
 
@@ -29,16 +30,22 @@ namespace InnerDemons.Tests
         public void ASwingThatMissesDoesNoDamageAndTheBossMovesOnAfterFifteenSeconds()
         {
             int afterMiss = 0;
+            bool facesTheHero = false;
             Script script = Script.ToBoss();
             int start = script.Count;
             // Just out of his reach on the floor, the swing misses; then onto the left ledge,
             // facing the place he moves to at 15 s.
-            script.Hold("Right", 50).Press("Space").Wait(40).Then(() => afterMiss = UIScreen.BossHealthBar.GetHealth())
+            script.Hold("Right", 50).Press("Space").Wait(40).Then(() =>
+                {
+                    afterMiss = UIScreen.BossHealthBar.GetHealth();
+                    facesTheHero = Played.OfScreen<Sprite>("boss").CurrentChain == GameSettings.fireBossAtkL;
+                })
                 .Wait(start + 905 - script.Count).Press("Up").Wait(29).Press("Left").Press("Space").Wait(40);
 
             Played played = new Played(script);
 
             Assert.Equal(120, afterMiss);
+            Assert.True(facesTheHero);
             int boss = played.Frame(Played.Scene("FireBossRoomScene"));
             int hit = played.Frame("sound SteamRelease", boss);
             Assert.True(hit > boss + 900);

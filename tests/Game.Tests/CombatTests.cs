@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using FlatRedBall;
 using InnerDemons.Screens;
 using Xunit;
@@ -12,6 +13,34 @@ namespace InnerDemons.Tests
         private static Script PastTheBurningFloor(int thenRun)
         {
             return Script.ToFireLevel().Hold("Right", 168).DoubleJump(thenRun);
+        }
+
+        [Fact]
+        public void EnemiesPatrolOnTheirOwnAgainAndAgain()
+        {
+            Dictionary<int, float> x = new Dictionary<int, float>();
+            Dictionary<int, bool> onFirstChain = new Dictionary<int, bool>();
+            Script script = Script.ToFireLevel();
+            int start = script.Count;
+            // Left for 1.2 s, first chain at 1.8 s, right until 2.97 s, second chain at 3.6 s;
+            // again.
+            foreach (int frame in new[] { 0, 80, 200, 230, 300, 340 })
+            {
+                script.Wait(start + frame - script.Count).Then(() =>
+                {
+                    Sprite enemy = Played.OfScreen<FireEnemies>("fireEnemies").EnemyList[0];
+                    x[frame] = enemy.X;
+                    onFirstChain[frame] = enemy.CurrentChain == enemy.AnimationChains[0];
+                });
+            }
+
+            new Played(script);
+
+            Assert.InRange(x[80], x[0] - 3.7f, x[0] - 3.4f);
+            Assert.InRange(x[200], x[0] - 0.2f, x[0]);
+            Assert.InRange(x[300], x[0] - 3.8f, x[0] - 3.4f);
+            Assert.False(onFirstChain[230]);
+            Assert.True(onFirstChain[340]);
         }
 
         [Fact]

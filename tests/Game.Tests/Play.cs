@@ -145,20 +145,20 @@ namespace InnerDemons.Tests
                 mScript = script;
             }
 
-            public int Read { get; private set; }
+            public int LinesRead { get; private set; }
 
             public override string ReadLine()
             {
                 List<Action> checks;
-                if (mScript.mChecks.TryGetValue(Read, out checks))
+                if (mScript.mChecks.TryGetValue(LinesRead, out checks))
                 {
-                    mScript.mChecks.Remove(Read);
+                    mScript.mChecks.Remove(LinesRead);
                     foreach (Action check in checks)
                         check();
                 }
-                if (Read == mScript.mLines.Count)
+                if (LinesRead == mScript.mLines.Count)
                     return null;
-                return mScript.mLines[Read++];
+                return mScript.mLines[LinesRead++];
             }
         }
 
@@ -167,7 +167,7 @@ namespace InnerDemons.Tests
         /// </summary>
         internal static int LinesRead(TextReader reader)
         {
-            return ((ScriptReader)reader).Read;
+            return ((ScriptReader)reader).LinesRead;
         }
     }
 
