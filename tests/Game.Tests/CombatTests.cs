@@ -20,19 +20,14 @@ namespace InnerDemons.Tests
         {
             Dictionary<int, float> x = new Dictionary<int, float>();
             Dictionary<int, bool> onFirstChain = new Dictionary<int, bool>();
-            Script script = Script.ToFireLevel();
-            int start = script.Count;
             // Left for 1.2 s, first chain at 1.8 s, right until 2.97 s, second chain at 3.6 s;
             // again.
-            foreach (int frame in new[] { 0, 80, 200, 230, 300, 340 })
+            Script script = Script.ToFireLevel().CheckAt(new[] { 0, 80, 200, 230, 300, 340 }, frame =>
             {
-                script.Wait(start + frame - script.Count).Then(() =>
-                {
-                    Sprite enemy = Played.OfScreen<FireEnemies>("fireEnemies").EnemyList[0];
-                    x[frame] = enemy.X;
-                    onFirstChain[frame] = enemy.CurrentChain == enemy.AnimationChains[0];
-                });
-            }
+                Sprite enemy = Played.OfScreen<FireEnemies>("fireEnemies").EnemyList[0];
+                x[frame] = enemy.X;
+                onFirstChain[frame] = enemy.CurrentChain == enemy.AnimationChains[0];
+            });
 
             new Played(script);
 

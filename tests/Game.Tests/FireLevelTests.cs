@@ -72,16 +72,11 @@ namespace InnerDemons.Tests
         {
             Dictionary<int, float> chomper = new Dictionary<int, float>();
             Dictionary<int, float> flame = new Dictionary<int, float>();
-            Script script = Script.ToFireLevel();
-            int start = script.Count;
-            foreach (int frame in new[] { 0, 25, 45, 65, 95, 100, 135, 155, 210 })
+            Script script = Script.ToFireLevel().CheckAt(new[] { 0, 25, 45, 65, 95, 100, 135, 155, 210 }, frame =>
             {
-                script.Wait(start + frame - script.Count).Then(() =>
-                {
-                    chomper[frame] = Played.OfScreen<ShapeCollection>("chomperBoxes").AxisAlignedRectangles[0].Y;
-                    flame[frame] = Played.OfScreen<ShapeCollection>("flameBoxes").AxisAlignedRectangles[0].Y;
-                });
-            }
+                chomper[frame] = Played.OfScreen<ShapeCollection>("chomperBoxes").AxisAlignedRectangles[0].Y;
+                flame[frame] = Played.OfScreen<ShapeCollection>("flameBoxes").AxisAlignedRectangles[0].Y;
+            });
 
             new Played(script);
 

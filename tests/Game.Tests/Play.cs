@@ -51,6 +51,17 @@ namespace InnerDemons.Tests
         }
 
         /// <summary>
+        /// Waits on, running the check at each of the given frames counted from here.
+        /// </summary>
+        public Script CheckAt(int[] frames, Action<int> check)
+        {
+            int start = Count;
+            foreach (int frame in frames)
+                Wait(start + frame - Count).Then(() => check(frame));
+            return this;
+        }
+
+        /// <summary>
         /// Running right: Up, then V two frames later, then on for the given frames.
         /// </summary>
         public Script DoubleJump(int thenRun)
