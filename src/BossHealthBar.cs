@@ -74,6 +74,7 @@ namespace InnerDemons
 		    {
 		        rHealthBar.Visible = value;
 				gHealthBar.Visible = value;
+				bHealthBar.Visible = value;
 		    }
 		}
 

@@ -1,3 +1,5 @@
+using System.Reflection;
+using FlatRedBall;
 using InnerDemons.Screens;
 using Xunit;
 
@@ -16,6 +18,10 @@ namespace InnerDemons.Tests
             Assert.Equal(70, afterD1);
             Assert.Equal(100, afterD2);
             Assert.Equal(0, UIScreen.HeroHealthBar.GetHealth());
+            // The Abyss hides the boss bar, its cover with the rest.
+            Sprite cover = (Sprite)typeof(BossHealthBar).GetField("bHealthBar", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(UIScreen.BossHealthBar);
+            Assert.False(cover.Visible);
         }
 
         [Fact]
