@@ -80,7 +80,7 @@ namespace InnerDemons.Screens
             // With both arrows held the two moves cancel out.
             if (InputManager.Keyboard.KeyDown(Keys.Left))
             {
-                if (!loadedMovingL)
+                if (!loadedMovingL && !InputManager.Keyboard.KeyDown(Keys.Right))
                 {
                     grant.SetAnimationChain(GameSettings.grantRunL);
                     loadedMovingR = false;
@@ -127,7 +127,7 @@ namespace InnerDemons.Screens
                 
 
                 // The note appears only after the opening dialogue has finished.
-                if (GameSettings.playedOpeningDialogue == true && sound.IsPlaying == false && showNote == false && GameSettings.preFireLevel == false)
+                if (GameSettings.playedOpeningDialogue == true && (sound == null || sound.IsPlaying == false) && showNote == false && GameSettings.preFireLevel == false)
                 {
                     note.Visible = true;
                     showNote = true;
@@ -142,7 +142,7 @@ namespace InnerDemons.Screens
                 }
 
                 // Leaving is allowed only once the note dialogue has finished.
-                if (GameSettings.playedNoteDialogue == true && sound.IsPlaying == false)
+                if (GameSettings.playedNoteDialogue == true && (sound == null || sound.IsPlaying == false))
                 {
                     okToLeave = true;
                 }
@@ -161,7 +161,7 @@ namespace InnerDemons.Screens
                 sound.Play();
             }
 
-            if (GameSettings.playedFireLevelDialogue == true && sound.IsPlaying == false)
+            if (GameSettings.playedFireLevelDialogue == true && (sound == null || sound.IsPlaying == false))
             {
                 okToLeave = true;
             }
