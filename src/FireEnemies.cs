@@ -98,8 +98,10 @@ namespace InnerDemons
         {
             // Removes at the same index from both lists so the pairing stays aligned.
             int index = enemyList.IndexOf(bot);
+            AxisAlignedRectangle collision = mCollisions[index];
             enemyList.RemoveAt(index);
             mCollisions.RemoveAt(index);
+            ShapeManager.Remove(collision);
         }
 
 
@@ -159,8 +161,13 @@ namespace InnerDemons
 /////////////Destroy Enemies///////////
         public void DestroyAll()
         {
-            // Removes the sprites from the manager before clearing, so none stay on screen.
+            // Removes the sprites and the collision boxes from the managers before clearing, so none
+            // stay on screen.
             SpriteManager.RemoveSpriteList(enemyList);
+            for (int i = mCollisions.Count - 1; i >= 0; i--)
+            {
+                ShapeManager.Remove(mCollisions[i]);
+            }
             enemyList.Clear();
             mCollisions.Clear();
         }

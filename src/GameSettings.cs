@@ -463,6 +463,7 @@ namespace InnerDemons
 
             // Chains are appended in this order, so any lookup into acl by position depends on it:
             // idle, run, hit, attack, jump, death, each with right before left.
+            acl.Clear();
             acl.Add(grantNullR);
             acl.Add(grantNullL);
             acl.Add(grantRunR);
@@ -658,6 +659,7 @@ namespace InnerDemons
 
             // Appended in this order: attack, death, hit, each with right before left. Any lookup
             // into aclFireBoss by position depends on it.
+            aclFireBoss.Clear();
             aclFireBoss.Add(fireBossAtkR);
             aclFireBoss.Add(fireBossAtkL);
             aclFireBoss.Add(fireBossDeathR);

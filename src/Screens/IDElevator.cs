@@ -126,10 +126,10 @@ namespace InnerDemons.Screens
                 elevatorButtons.Circles[0].Y == elevatorButtons.AxisAlignedRectangles[3].Y &&
                 InputManager.Keyboard.KeyPushed(Microsoft.Xna.Framework.Input.Keys.Enter))
             {
+                ActivityIsOver("InnerDemons.Screens.LevelScreen");
                 buttonSounds.Stop();
                 buttonSounds = AudioManager.GetSound("ElevatorBell");
                 buttonSounds.Play();
-                ActivityIsOver("InnerDemons.Screens.LevelScreen");
             }
         }
 
@@ -140,10 +140,10 @@ namespace InnerDemons.Screens
                 elevatorButtons.Circles[0].Y == elevatorButtons.AxisAlignedRectangles[9].Y &&
                 InputManager.Keyboard.KeyPushed(Microsoft.Xna.Framework.Input.Keys.Enter))
             {
+                ActivityIsOver("InnerDemons.Screens.IDAbyss");
                 buttonSounds.Stop();
                 buttonSounds = AudioManager.GetSound("ElevatorBell");
                 buttonSounds.Play();
-                ActivityIsOver("InnerDemons.Screens.IDAbyss");
             }
         }
 
@@ -162,7 +162,8 @@ namespace InnerDemons.Screens
 
         private void ActivityIsOver(String nextArea)
         {
-            // Both sounds are stopped here so they don't carry into the next screen.
+            // Both sounds are stopped here so they don't carry into the next screen. The bell is
+            // started after this call, so it alone rings on.
             this.IsActivityFinished = true;
             this.NextScreen = nextArea;
             sound.Stop();

@@ -1260,6 +1260,7 @@ namespace InnerDemons.Screens
 			shapeCollection.RemoveFromManagers();
 			deathboxes.RemoveFromManagers();
 			elevatorboxes.RemoveFromManagers();
+			fireVatBoxes.RemoveFromManagers();
 			chomperBoxes.RemoveFromManagers();
 			flameBoxes.RemoveFromManagers();
 			itemBoxes.RemoveFromManagers();
