@@ -22,11 +22,6 @@ namespace InnerDemons.Screens
             base.Activity(true);
         }
 
-		public override void Destroy()
-		{
-			base.Destroy();
-		}
-
         private void IsActivityOver()
         {
             if (InputManager.Keyboard.KeyPushed(Keys.Enter))
