@@ -28,8 +28,8 @@ namespace InnerDemons.Screens
     {
         #region Const Declares
         /// <summary>
-        /// This serves both as the hero's run speed in units per second and, at 455, as the boss's
-        /// wait in seconds before it changes platform.
+        /// This serves both as the hero's run speed in units per second and, in MainActivity, as the
+        /// boss's wait in seconds before it changes platform.
         /// </summary>
         private const float mUnitsPerSecond = 15;
         private const float mJumpHeight = 250f;
@@ -94,8 +94,8 @@ namespace InnerDemons.Screens
 
         #region Other Variable Declarations
         /// <summary>
-        /// Index of the platform box the boss stands on. It starts at 0 to match the placement at
-        /// 105.
+        /// Index of the platform box the boss stands on. It starts at 0 to match the boss's first
+        /// placement in InitFireBossScreen.
         /// </summary>
         private int position;
         #endregion
@@ -119,8 +119,8 @@ namespace InnerDemons.Screens
         public void InitFireBossScreen()
         {
             #region Shape Collection Declarations
-            // At least one rectangle is needed: 105 reads index 0 and FindNextFireBossXandY takes
-            // the count as a modulo.
+            // At least one rectangle is needed: the boss is placed on index 0 and
+            // FindNextFireBossXandY takes the count as a modulo.
             shapeCollection = FlatRedBallServices.Load<ShapeCollection>("Content\\Screens\\FireBossRoomBoxes.shcx");
             shapeCollection.AddToManagers();
 
@@ -385,8 +385,8 @@ namespace InnerDemons.Screens
                             {
                                 boss.SetAnimationChain(GameSettings.fireBossHitR);
                                 // When the boss faces right the hero is to its right, so this
-                                // pushes the hero 1.44 units away from the boss. 330 is the mirror
-                                // case.
+                                // pushes the hero 1.44 units away from the boss. The facing-left
+                                // branch below is the mirror case.
                                 grant.X += HitDisplacement * HitUPS;
                             }
                             if (loadedBossFacingL == true)
