@@ -13,7 +13,7 @@ namespace InnerDemons
         private Sprite rHealthBar;
         private Sprite bHealthBar; //outer edge color
 
-        private float currentHealth = 100;
+        private float currentHealth = MaxHealth;
 
         public float X
         {
@@ -70,8 +70,8 @@ namespace InnerDemons
         /// Truncates, so 0.9 health reads as 0.
         /// </summary>
         public int GetHealth() { return (int)currentHealth; }
-        public int GetMaxHealth() { return 100; }
-        public int GetMinHealth() { return 0; }
+        public int GetMaxHealth() { return (int)MaxHealth; }
+        public int GetMinHealth() { return (int)MinHealth; }
 
         public void AdjustHealth(float health)
         {

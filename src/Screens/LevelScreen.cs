@@ -318,8 +318,8 @@ namespace InnerDemons.Screens
 				}
 				if (mCollision.CollideAgainst(elevatorboxes.AxisAlignedRectangles[2]) && InputManager.Keyboard.KeyPushed(Keys.E))
 				{
-					GameSettings.CheckPointX = -19.4f;
-					GameSettings.CheckPointY = 4f;
+					GameSettings.CheckPointX = GameSettings.FireLevelStartX;
+					GameSettings.CheckPointY = GameSettings.FireLevelStartY;
 					IsActivityOver("InnerDemons.Screens.FireBossScreen");
 				}
 				// Enemies are moved before the contact test, so damage is checked against this
