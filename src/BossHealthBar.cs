@@ -46,7 +46,7 @@ namespace InnerDemons
 				bHealthBar.Y = value + (rHealthBar.ScaleY * 2 + 1.0f);
 				// Fill Y = cover Y - (cover Y - background Y) * damage fraction; with background
 				// at 0, cover at 10 and damage 60 of 120, the fill sits at 5.
-				gHealthBar.Y = ((float)-1*((bHealthBar.Y - rHealthBar.Y) * (currentHealth/MaxHealth))) + bHealthBar.Y;
+				gHealthBar.Y = -1 * ((bHealthBar.Y - rHealthBar.Y) * (currentHealth/MaxHealth)) + bHealthBar.Y;
 			}
 		}
 
@@ -125,7 +125,7 @@ namespace InnerDemons
 			else {
 				currentHealth = 0;
 			}
-			gHealthBar.Y = ((float)-1*((bHealthBar.Y - rHealthBar.Y) * (currentHealth/MaxHealth))) + bHealthBar.Y;
+			gHealthBar.Y = -1 * ((bHealthBar.Y - rHealthBar.Y) * (currentHealth/MaxHealth)) + bHealthBar.Y;
 
 		}
 

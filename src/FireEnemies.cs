@@ -114,33 +114,25 @@ namespace InnerDemons
 
             // All times are offsets from the moment of the hit, so the schedule runs from 0 to 3.6
             // seconds.
-            double currentTime1 = TimeManager.CurrentTime + (float)0.0;
-            enemy.Instructions.Add (new Instruction<Sprite, float>(enemy, "XVelocity", negativeVelo, currentTime1));
+            enemy.Instructions.Add (new Instruction<Sprite, float>(enemy, "XVelocity", negativeVelo, TimeManager.CurrentTime));
                 //movement down into fire.
-            double currentTime2 = TimeManager.CurrentTime + (float)1.2;
             // Moves left at 3 units per second for 1.2 seconds, 3.6 units in all.
-            enemy.Instructions.Add (new Instruction<Sprite, float> (enemy, "XVelocity", (float)0.0, currentTime2));
+            enemy.Instructions.Add (new Instruction<Sprite, float> (enemy, "XVelocity", 0f, TimeManager.CurrentTime + 1.2f));
                 //end of down movement time.
-            double currentTime3 = TimeManager.CurrentTime + (float)1.8;
-            enemy.Instructions.Add (new Instruction<Sprite, float> (enemy, "YVelocity", (float)0.0, currentTime3));
+            enemy.Instructions.Add (new Instruction<Sprite, float> (enemy, "YVelocity", 0f, TimeManager.CurrentTime + 1.8f));
                 //end of down movement time, begin flip animation.
-            double currentTime4 = TimeManager.CurrentTime + (float)1.8;
             // Swaps to chain 0 at 1.8 seconds, while the sprite stands still before it returns.
-            enemy.Instructions.Add (new MethodInstruction<FireEnemies>(this, "SetAnimationChain0", new object[] { enemy}, currentTime4));
+            enemy.Instructions.Add (new MethodInstruction<FireEnemies>(this, "SetAnimationChain0", new object[] { enemy}, TimeManager.CurrentTime + 1.8f));
                 //Calls updated animation
-            double currentTime5 = TimeManager.CurrentTime + (float)1.8;
-            enemy.Instructions.Add (new Instruction<Sprite, float>(enemy, "XVelocity", positiveVelo, currentTime5));
+            enemy.Instructions.Add (new Instruction<Sprite, float>(enemy, "XVelocity", positiveVelo, TimeManager.CurrentTime + 1.8f));
                  //Movement upward out of the fire.
-            double currentTime6 = TimeManager.CurrentTime + (float)2.97;
             // Moves right at 3 for 1.17 seconds, about 3.5 units, so the sprite stops close to its
             // start.
-            enemy.Instructions.Add (new Instruction<Sprite, float> (enemy, "XVelocity", (float)0.0, currentTime6));
+            enemy.Instructions.Add (new Instruction<Sprite, float> (enemy, "XVelocity", 0f, TimeManager.CurrentTime + 2.97f));
                 //end of movement upwards
-            double currentTime7 = TimeManager.CurrentTime + (float)3.6;
-            enemy.Instructions.Add (new Instruction<Sprite, float> (enemy, "YVelocity", (float)0.0, currentTime7));
+            enemy.Instructions.Add (new Instruction<Sprite, float> (enemy, "YVelocity", 0f, TimeManager.CurrentTime + 3.6f));
                 //end of movement time, begin flip animation
-            double currentTime8 = TimeManager.CurrentTime + (float)3.6;
-            enemy.Instructions.Add (new MethodInstruction<FireEnemies> (this, "SetAnimationChain1", new object[] { enemy }, currentTime8));
+            enemy.Instructions.Add (new MethodInstruction<FireEnemies> (this, "SetAnimationChain1", new object[] { enemy }, TimeManager.CurrentTime + 3.6f));
             //Calls updated animation
 
         }

@@ -60,9 +60,8 @@ namespace InnerDemons
             gHealthBar.ScaleX = xScale;
             rHealthBar.ScaleX = xScale;
             bHealthBar.ScaleX = xScale + 1f;
-            // (2 * 0.5f) / 10 is 0.1, so with xScale 10 the cover starts 20.1 left of its spawn
-            // point.
-            bHealthBar.X -= ((xScale * 2) + (2 * 0.5f) / 10);
+            // With xScale 10 the cover starts 20.1 left of its spawn point.
+            bHealthBar.X -= ((xScale * 2) + 0.1f);
             currentHealth = MaxHealth;
         }
 

@@ -173,10 +173,8 @@ namespace InnerDemons.Screens
             fadeToBlack.ScaleY = 15;
             fadeToBlack.Visible = false;
 
-            bool doAddToManagers = true;
-
-            LoadPopup("InnerDemons.Screens.FireBossRoomRailsScreen", doAddToManagers);
-            LoadPopup("InnerDemons.Screens.UIScreen", doAddToManagers);
+            LoadPopup("InnerDemons.Screens.FireBossRoomRailsScreen", true);
+            LoadPopup("InnerDemons.Screens.UIScreen", true);
 
             // Hides every collision box, including the red sword box.
             SetVisibility(false);
@@ -794,7 +792,7 @@ namespace InnerDemons.Screens
             // half-width 0.75 and its centre sits 1.3 ahead. It spans 0.55 to 2.05 from the hero's
             // centre, 0.05 past the hero's edge.
             mSwordCollision.ScaleX = mGrantCollision.ScaleX + 0.25f;
-            mSwordCollision.ScaleY = (mGrantCollision.ScaleY);
+            mSwordCollision.ScaleY = mGrantCollision.ScaleY;
             mSwordCollision.Y = mGrantCollision.Y;
 
             if (isFacingR == true)

@@ -186,9 +186,7 @@ namespace InnerDemons.Screens
             //opens note after animation is finished
             if (noteUnrolled == true && note.JustCycled == true)
             {
-                
-                bool a = true;
-                LoadPopup("InnerDemons.Screens.NoteScreen", a);
+                LoadPopup("InnerDemons.Screens.NoteScreen", true);
                 note.Visible = false;
                 noteUnrolled = false;
             }
@@ -230,8 +228,7 @@ namespace InnerDemons.Screens
 
         public void InitAbyss()
         {
-            bool a = true;
-            LoadPopup("InnerDemons.Screens.UIScreen", a);
+            LoadPopup("InnerDemons.Screens.UIScreen", true);
             UIScreen.BossHealthBar.Visible = false;
 
             //Creates note animation

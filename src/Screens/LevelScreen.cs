@@ -901,9 +901,6 @@ namespace InnerDemons.Screens
 			healthItems[1] = new IVBag("Content\\IVBagGreen.png", 25);
 			healthItems[2] = new IVBag("Content\\IVBagBlue.png", 50);
 			healthItems[3] = new IVBag("Content\\IVBagRed.png", 100);
-			for (int i = 0; i < healthItems.Length; i++)
-			{
-			}
 			lives = new ChemicalCocktail[3];
 			for (int i = 0; i < lives.Length; i++)
 			{
@@ -927,9 +924,8 @@ namespace InnerDemons.Screens
 			healthItems[3].X = itemBoxes.AxisAlignedRectangles[6].X;
 			healthItems[3].Y = itemBoxes.AxisAlignedRectangles[6].Y;
 			// Both popups are loaded before UIScreen.BossHealthBar is used on the next line.
-			bool ifReloaded = true; 
-			LoadPopup("InnerDemons.Screens.FireLevelRailsScreen", ifReloaded);
-			LoadPopup("InnerDemons.Screens.UIScreen", ifReloaded);
+			LoadPopup("InnerDemons.Screens.FireLevelRailsScreen", true);
+			LoadPopup("InnerDemons.Screens.UIScreen", true);
 			UIScreen.BossHealthBar.Visible = false;
 			// The fade overlay starts fully transparent and hidden. FadeToBlack makes it visible
 			// and raises its alpha over time.
@@ -959,13 +955,13 @@ namespace InnerDemons.Screens
 			{	//switches screen to death screen, if the player is out of lives, or re-loads the level if they have more lives
 				sprite.Animate = false;
 				sprite.Texture = FlatRedBallServices.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("Content\\Animation\\Grant_Death_R\\Grant_death_R0012.png");
-				if ((GameSettings.LifeCount) - 1 == -1)
+				if (GameSettings.LifeCount - 1 == -1)
 				{
 					FadeToBlack("InnerDemons.Screens.IDGameOver");
 				}
 				else
 				{
-					GameSettings.LifeCount = (GameSettings.LifeCount) - 1;
+					GameSettings.LifeCount = GameSettings.LifeCount - 1;
 					FadeToBlack("InnerDemons.Screens.LevelScreen");
 				}
 			}
@@ -976,13 +972,13 @@ namespace InnerDemons.Screens
 			{	//switches screen to death screen, if the player is out of lives, or re-loads the level if they have more lives
 				sprite.Animate = false;
 				sprite.Texture = FlatRedBallServices.Load<Microsoft.Xna.Framework.Graphics.Texture2D>("Content\\Animation\\Grant_Death_L\\Grant_death_L0012.png");
-				if ((GameSettings.LifeCount) - 1 == -1)
+				if (GameSettings.LifeCount - 1 == -1)
 				{
 					FadeToBlack("InnerDemons.Screens.IDGameOver");
 				}
 				else
 				{
-					GameSettings.LifeCount = (GameSettings.LifeCount) - 1;
+					GameSettings.LifeCount = GameSettings.LifeCount - 1;
 					FadeToBlack("InnerDemons.Screens.LevelScreen");
 				}
 			}
