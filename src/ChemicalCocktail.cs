@@ -12,7 +12,7 @@ namespace InnerDemons
     /// </summary>
     public class ChemicalCocktail : PositionedObject
     {
-        private Sprite lives;
+        private Sprite cocktail;
         private AxisAlignedRectangle mCollision;
 
         #region Properties
@@ -21,33 +21,33 @@ namespace InnerDemons
         /// </summary>
         public float X
         {
-            get { return lives.X; }
-            set { lives.X = value; }
+            get { return cocktail.X; }
+            set { cocktail.X = value; }
         }
 
         public float Y
         {
-            get { return lives.Y; }
-            set { lives.Y = value; }
+            get { return cocktail.Y; }
+            set { cocktail.Y = value; }
         }
 
         public float ScaleX
         {
-            get { return lives.ScaleX; }
+            get { return cocktail.ScaleX; }
             // The box is scaled with the sprite so collision matches the visible size.
-            set { lives.ScaleX = value; mCollision.ScaleX = value; }
+            set { cocktail.ScaleX = value; mCollision.ScaleX = value; }
         }
 
         public float ScaleY
         {
-            get { return lives.ScaleY; }
-            set { lives.ScaleY = value; mCollision.ScaleY = value; }
+            get { return cocktail.ScaleY; }
+            set { cocktail.ScaleY = value; mCollision.ScaleY = value; }
         }
 
         public bool Visible
         {
-            get { return lives.Visible; }
-            set { lives.Visible = value; }
+            get { return cocktail.Visible; }
+            set { cocktail.Visible = value; }
         }
 
         public bool CollisionVisible
@@ -66,9 +66,9 @@ namespace InnerDemons
 
         public ChemicalCocktail(string cc)
         {
-            lives = SpriteManager.AddSprite(cc);
+            cocktail = SpriteManager.AddSprite(cc);
             mCollision = ShapeManager.AddAxisAlignedRectangle();
-            lives.SetCollision(mCollision);
+            cocktail.SetCollision(mCollision);
             mCollision.Color = Color.Red;
 
             mCollision.Visible = false;
@@ -79,7 +79,7 @@ namespace InnerDemons
         /// </summary>
         public void Destroy()
         {
-            SpriteManager.RemoveSprite(lives);
+            SpriteManager.RemoveSprite(cocktail);
 
             ShapeManager.Remove(mCollision);
         }

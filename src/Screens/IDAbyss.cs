@@ -26,7 +26,7 @@ namespace InnerDemons.Screens
         const float mUnitsPerSecond = 50;
         FlatRedBall.Sprite note;
         FlatRedBall.Math.Geometry.AxisAlignedRectangle grantCollision;
-        FlatRedBall.Math.Geometry.AxisAlignedRectangle mCollision;
+        FlatRedBall.Math.Geometry.AxisAlignedRectangle noteCollision;
         AnimationChain noteChain;
         bool noteUnrolled;
 
@@ -167,7 +167,7 @@ namespace InnerDemons.Screens
             }
 
             //begins note animation
-            if (InputManager.Keyboard.KeyPushed(Keys.E) && note.Visible == true && grantCollision.CollideAgainst(mCollision) == true)
+            if (InputManager.Keyboard.KeyPushed(Keys.E) && note.Visible == true && grantCollision.CollideAgainst(noteCollision) == true)
             {
                 note.Animate = true;     
                 noteUnrolled = true;
@@ -219,7 +219,7 @@ namespace InnerDemons.Screens
             // Removes everything InitAbyss added to the managers, including the loaded shape
             // collection.
             SpriteManager.RemoveSprite(note);
-            ShapeManager.Remove(mCollision);
+            ShapeManager.Remove(noteCollision);
             SpriteManager.RemoveSprite(grant);
             ShapeManager.Remove(grantCollision);
             shapeCollection.RemoveFromManagers();
@@ -247,11 +247,11 @@ namespace InnerDemons.Screens
             noteChain.Add(new AnimationFrame("Content\\Animation\\NoteUnfold\\Grant-note-on-table0011.png", .05f, "Global"));
             noteChain.Add(new AnimationFrame("Content\\Animation\\NoteUnfold\\Grant-note-on-table0012.png", .05f, "Global"));
             note = SpriteManager.AddSprite(noteChain);
-            mCollision = ShapeManager.AddAxisAlignedRectangle();
-            note.SetCollision(mCollision);
+            noteCollision = ShapeManager.AddAxisAlignedRectangle();
+            note.SetCollision(noteCollision);
             // The note stays on its first frame and hidden until the opening dialogue ends.
             note.Animate = false;
-            mCollision.Visible = false;
+            noteCollision.Visible = false;
             note.X = 10;
             note.Y = -3.5f;
             note.Visible = false;

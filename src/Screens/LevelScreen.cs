@@ -486,8 +486,8 @@ namespace InnerDemons.Screens
 		/// </summary>
 		void InitID()
 		{
-			AnimationChainList acl = new AnimationChainList();
-			AnimationChainList acladd = new AnimationChainList();
+			AnimationChainList redElvtrList = new AnimationChainList();
+			AnimationChainList blueElvtrList = new AnimationChainList();
 			AnimationChainList enemyList = new AnimationChainList();
 			AnimationChainList enemyList2 = new AnimationChainList();
 			AnimationChainList fireVatList = new AnimationChainList();
@@ -745,8 +745,8 @@ namespace InnerDemons.Screens
 			floorFlames.Add(new AnimationFrame("Content\\Animation\\FloorFire\\floorFire_00006.png", 0.07f, "Global"));
 			floorFlames.Add(new AnimationFrame("Content\\Animation\\FloorFire\\floorFire_00007.png", 0.07f, "Global"));
 			floorFlames.Add(new AnimationFrame("Content\\Animation\\FloorFire\\floorFire_00008.png", 0.07f, "Global"));
-			acladd.Add(blueElvtrDoors);
-			acl.Add(redElvtrDoors);
+			blueElvtrList.Add(blueElvtrDoors);
+			redElvtrList.Add(redElvtrDoors);
 			// The order of this list matters: Activity treats chain 0 as left-facing static and
 			// picks chain 2 or 3 for the death animation by testing whether the current chain is
 			// chain 0.
@@ -787,9 +787,9 @@ namespace InnerDemons.Screens
 
 			// The elevator sprites start with Animate off, so the door chain stays on its first
 			// frame until AnimateElevatorDoors turns it on.
-			blueElvtr = SpriteManager.AddSprite(acladd);
+			blueElvtr = SpriteManager.AddSprite(blueElvtrList);
 			blueElvtr.Animate = false;
-			redElvtr = SpriteManager.AddSprite(acl);
+			redElvtr = SpriteManager.AddSprite(redElvtrList);
 			redElvtr.Animate = false;
 			sprite = SpriteManager.AddSprite(GameSettings.acl);
 			sprite.Animate = true;
@@ -1209,17 +1209,17 @@ namespace InnerDemons.Screens
 			}
 		}
 		/// <summary>
-		/// XVelocity is written to YVelocity at time 0. The box moves down at 6 units per second
-		/// for 0.6 seconds, then up at 6 units per second from 0.9 to 1.48 seconds.
+		/// The box moves down at 6 units per second for 0.6 seconds, then up at 6 units per second
+		/// from 0.9 to 1.48 seconds.
 		/// </summary>
 		void UpdateChomperMovement(AxisAlignedRectangle rect)
 		{
-			float XVelocity = -6;
-			float YVelocity = 6;
-			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "YVelocity", XVelocity, TimeManager.CurrentTime + 0));
+			float downVelocity = -6;
+			float upVelocity = 6;
+			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "YVelocity", downVelocity, TimeManager.CurrentTime + 0));
 			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "YVelocity", 0f, TimeManager.CurrentTime + 0.6f));
 			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "XVelocity", 0f, TimeManager.CurrentTime + 0.9f));
-			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "YVelocity", YVelocity, TimeManager.CurrentTime + 0.9f));
+			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "YVelocity", upVelocity, TimeManager.CurrentTime + 0.9f));
 			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "YVelocity", 0f, TimeManager.CurrentTime + 1.48f));
 			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "XVelocity", 0f, TimeManager.CurrentTime + 1.8f));
 		}
@@ -1238,12 +1238,12 @@ namespace InnerDemons.Screens
 		/// </summary>
 		void UpdateFlameMovement(AxisAlignedRectangle rect)
 		{
-			float XVelocity = -3;
-			float YVelocity = 3;
-			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "YVelocity", XVelocity, TimeManager.CurrentTime + 0));
+			float downVelocity = -3;
+			float upVelocity = 3;
+			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "YVelocity", downVelocity, TimeManager.CurrentTime + 0));
 			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "YVelocity", 0f, TimeManager.CurrentTime + 0.3f));
 			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "XVelocity", 0f, TimeManager.CurrentTime + 0.45f));
-			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "YVelocity", YVelocity, TimeManager.CurrentTime + 0.65f));
+			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "YVelocity", upVelocity, TimeManager.CurrentTime + 0.65f));
 			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "YVelocity", 0f, TimeManager.CurrentTime + 0.94f));
 			rect.Instructions.Add(new Instruction<AxisAlignedRectangle, float>(rect, "XVelocity", 0f, TimeManager.CurrentTime + 1.15f));
 		}

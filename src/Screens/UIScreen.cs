@@ -20,8 +20,8 @@ namespace InnerDemons.Screens
         static BossHealthBar mBossHealth;
         private static float xScale;
         private static float yScale;
-        private static float healthY = 2;
-        private static float healthX = 6.0f;
+        private static float livesY = 2;
+        private static float livesX = 6.0f;
         private static Text mText;
 
 
@@ -71,8 +71,8 @@ namespace InnerDemons.Screens
             mHealthBar.X = cam.X - cam.RelativeXEdgeAt(0) + xScale;
             mHealthBar.Y = cam.Y + cam.RelativeYEdgeAt(0) - yScale;
 
-            mLives.X = cam.X + cam.RelativeXEdgeAt(0) - healthX;
-            mLives.Y = cam.Y + cam.RelativeYEdgeAt(0) - healthY;
+            mLives.X = cam.X + cam.RelativeXEdgeAt(0) - livesX;
+            mLives.Y = cam.Y + cam.RelativeYEdgeAt(0) - livesY;
             
             // The count text sits one unit right of the lives icon.
             mText.X = mLives.X + 1;
