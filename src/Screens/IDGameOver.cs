@@ -19,10 +19,6 @@ namespace InnerDemons.Screens
             base.Activity(true);
         }
 
-		/// <summary>
-		/// Enter is checked before Escape, so pushing both in the same frame still exits the game
-		/// instead of moving on.
-		/// </summary>
 		public override void Destroy()
 		{
 			base.Destroy();
@@ -30,6 +26,10 @@ namespace InnerDemons.Screens
 
 
         //Checks to see if user has hit enter.. if so switch to elevator screen
+        /// <summary>
+        /// Enter is checked before Escape, so pushing both in the same frame still exits the game
+        /// instead of moving on.
+        /// </summary>
         private void IsActivityOver()
         {
             if (InputManager.Keyboard.KeyPushed(Keys.Enter))

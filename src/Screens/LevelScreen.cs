@@ -238,8 +238,8 @@ namespace InnerDemons.Screens
 							fireEnemies.SetEnemyToKill(item);
 						}
 					}
-					// UpdateEnemies removes only enemies already hidden, so an enemy marked to be
-					// killed here is removed on a later attack, once it has become invisible.
+					// UpdateEnemies removes the enemies that SetEnemyToKill has just hidden, so an
+					// enemy marked to be killed here goes in the same frame.
 					UpdateEnemies();
 					StopMovement();
 					grantSounds.Stop();
