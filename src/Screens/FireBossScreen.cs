@@ -48,7 +48,7 @@ namespace InnerDemons.Screens
         private const float HitUPS = 1.2f;
         #endregion
 
-        #region Sprite, Shape Collection, and Shape Derclarations
+        #region Sprite, Shape Collection, and Shape Declarations
         private Sprite grant;
         private Sprite boss;
         private AxisAlignedRectangle mGrantCollision;

@@ -488,12 +488,12 @@ namespace InnerDemons.Screens
 		{
 			AnimationChainList redElvtrList = new AnimationChainList();
 			AnimationChainList blueElvtrList = new AnimationChainList();
-			AnimationChainList enemyList = new AnimationChainList();
-			AnimationChainList enemyList2 = new AnimationChainList();
-			AnimationChainList fireVatList = new AnimationChainList();
-			AnimationChainList fireVatList2 = new AnimationChainList();
-			AnimationChainList chomperList = new AnimationChainList();
-			AnimationChainList chomperList2 = new AnimationChainList();
+			AnimationChainList fireEnemyList = new AnimationChainList();
+			AnimationChainList gearEnemyList = new AnimationChainList();
+			AnimationChainList smallVatList = new AnimationChainList();
+			AnimationChainList largeVatList = new AnimationChainList();
+			AnimationChainList smallChomperList = new AnimationChainList();
+			AnimationChainList largeChomperList = new AnimationChainList();
 			AnimationChainList fireBlowerList = new AnimationChainList();
 			AnimationChainList floorfireList = new AnimationChainList();
 			blueElvtrDoors = new AnimationChain();
@@ -750,18 +750,18 @@ namespace InnerDemons.Screens
 			// The order of this list matters: Activity treats chain 0 as left-facing static and
 			// picks chain 2 or 3 for the death animation by testing whether the current chain is
 			// chain 0.
-			enemyList.Add(fireEnemyStaticL);
-			enemyList.Add(fireEnemyStaticR);
-			enemyList.Add(fireEnemyDeathL);
-			enemyList.Add(fireEnemyDeathR);
-			enemyList2.Add(gearBounceR);
-			enemyList2.Add(gearBounceL);
-			enemyList2.Add(gearDeathR);
-			enemyList2.Add(gearDeathL);
-			fireVatList.Add(smallVat);
-			fireVatList2.Add(largeVat);
-			chomperList.Add(smallChomper);
-			chomperList2.Add(largeChomper);
+			fireEnemyList.Add(fireEnemyStaticL);
+			fireEnemyList.Add(fireEnemyStaticR);
+			fireEnemyList.Add(fireEnemyDeathL);
+			fireEnemyList.Add(fireEnemyDeathR);
+			gearEnemyList.Add(gearBounceR);
+			gearEnemyList.Add(gearBounceL);
+			gearEnemyList.Add(gearDeathR);
+			gearEnemyList.Add(gearDeathL);
+			smallVatList.Add(smallVat);
+			largeVatList.Add(largeVat);
+			smallChomperList.Add(smallChomper);
+			largeChomperList.Add(largeChomper);
 			fireBlowerList.Add(flameShooter);
 			floorfireList.Add(floorFlames);
 			shapeCollection = FlatRedBallServices.Load<ShapeCollection>("Content\\Screens\\FireLevel.shcx");
@@ -773,7 +773,7 @@ namespace InnerDemons.Screens
 			enemyboxes = FlatRedBallServices.Load<ShapeCollection>("Content\\Screens\\FireEnemyPlacement.shcx");
 			// Enemy placement boxes are not added to the managers here; FireEnemies receives the
 			// collection together with the fire and gear animation lists.
-			fireEnemies = new FireEnemies(enemyboxes, enemyList, enemyList2, 1.5f, 1.5f, 0.75f, 0.75f);
+			fireEnemies = new FireEnemies(enemyboxes, fireEnemyList, gearEnemyList, 1.5f, 1.5f, 0.75f, 0.75f);
 			fireVatBoxes = FlatRedBallServices.Load<ShapeCollection>("Content\\Screens\\FireVatBoxes.shcx");
 			fireVatBoxes.AddToManagers();
 			chomperBoxes = FlatRedBallServices.Load<ShapeCollection>("Content\\Screens\\ChomperPlacement.shcx");
@@ -824,9 +824,9 @@ namespace InnerDemons.Screens
 			// the next two the large one. The loop below writes one sprite per box, so
 			// FireVatBoxes.shcx must hold at least three rectangles, and no more than three, or
 			// the loop touches a null slot.
-			fireVats[0] = SpriteManager.AddSprite(fireVatList);
-			fireVats[1] = SpriteManager.AddSprite(fireVatList2);
-			fireVats[2] = SpriteManager.AddSprite(fireVatList2);
+			fireVats[0] = SpriteManager.AddSprite(smallVatList);
+			fireVats[1] = SpriteManager.AddSprite(largeVatList);
+			fireVats[2] = SpriteManager.AddSprite(largeVatList);
 			int index = 0;
 			foreach (var item in fireVatBoxes.AxisAlignedRectangles)
 			{
@@ -848,11 +848,11 @@ namespace InnerDemons.Screens
 				// falls to the large animation.
 				if (item.ScaleY == SmallChomperScaleY)
 				{
-					chompers[index] = SpriteManager.AddSprite(chomperList);
+					chompers[index] = SpriteManager.AddSprite(smallChomperList);
 				}
 				else
 				{
-					chompers[index] = SpriteManager.AddSprite(chomperList2);
+					chompers[index] = SpriteManager.AddSprite(largeChomperList);
 				}
 				
 				chompers[index].X = item.X;
