@@ -11,11 +11,9 @@ namespace FlatRedBall.Graphics.Animation
     {
         public AnimationFrame(string textureName, float frameLength, string contentManagerName)
         {
-            TextureName = textureName;
             FrameLength = frameLength;
         }
 
-        internal string TextureName { get; private set; }
         internal float FrameLength { get; private set; }
     }
 
@@ -227,20 +225,11 @@ namespace FlatRedBall.Graphics
     }
 
     /// <summary>
-    /// Keeps the sizes given; there is no display to change.
+    /// There is no display to change.
     /// </summary>
     public class GraphicsOptions
     {
-        internal int ResolutionWidth { get; private set; }
-        internal int ResolutionHeight { get; private set; }
-        internal bool IsFullScreen { get; private set; }
-
-        public void SetFullScreen(int resolutionWidth, int resolutionHeight)
-        {
-            ResolutionWidth = resolutionWidth;
-            ResolutionHeight = resolutionHeight;
-            IsFullScreen = true;
-        }
+        public void SetFullScreen(int resolutionWidth, int resolutionHeight) { }
     }
 }
 

@@ -72,7 +72,7 @@ namespace FlatRedBall
             else if (typeof(T) == typeof(Scene))
                 loaded = new Scene(file);
             else if (typeof(T) == typeof(Texture2D))
-                loaded = new Texture2D(file);
+                loaded = new Texture2D();
             else
                 throw new NotSupportedException("The stand-in loads no " + typeof(T).Name);
             return (T)loaded;
@@ -325,7 +325,7 @@ namespace FlatRedBall
         public static void RemoveSpriteList(PositionedObjectList<Sprite> sprites)
         {
             foreach (Sprite sprite in sprites)
-                Sprites.Remove(sprite);
+                RemoveSprite(sprite);
         }
     }
 

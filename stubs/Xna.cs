@@ -100,31 +100,18 @@ namespace Microsoft.Xna.Framework.Input
 namespace Microsoft.Xna.Framework.Graphics
 {
     /// <summary>
-    /// A texture by name; the stand-in draws nothing, so no file is read.
+    /// The stand-in draws nothing, so no texture file is read.
     /// </summary>
     public class Texture2D
     {
-        internal Texture2D(string name)
-        {
-            Name = name;
-        }
-
-        internal string Name { get; private set; }
+        internal Texture2D() { }
     }
 
+    /// <summary>
+    /// The stand-in draws nothing, so a colour holds no value.
+    /// </summary>
     public struct Color
     {
-        private Color(byte r, byte g, byte b)
-        {
-            R = r;
-            G = g;
-            B = b;
-        }
-
-        internal byte R { get; private set; }
-        internal byte G { get; private set; }
-        internal byte B { get; private set; }
-
-        public static Color Red { get { return new Color(255, 0, 0); } }
+        public static Color Red { get { return new Color(); } }
     }
 }
